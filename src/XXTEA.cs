@@ -8,6 +8,7 @@ namespace XXTEA
         {
             uint[] v = toIntArray(Data);
             uint[] k = toIntArray(Key);
+            Array.Resize(ref k, 4);
 
             uint n = (uint)v.Length;
             uint z = v[n-1], y = v[0], DELTA = 0x9e3779b9, sum = (6 + 52 / n) * DELTA;

@@ -18,6 +18,8 @@ namespace Tests
         {
             byte[] plain = XXTEA.XXTEA.Decrypt(Convert.FromHexString("db044b024f25222120cec47b75652800"), Encoding.ASCII.GetBytes("0123456789abcde"));
             Assert.Equal("Short key works.", Encoding.ASCII.GetString(plain));
+            plain = XXTEA.XXTEA.Decrypt(Convert.FromHexString("033475882c8f1ac5ff45d44a990d8e54"), Encoding.ASCII.GetBytes("01234567"));
+            Assert.Equal("Eight byte key!!", Encoding.ASCII.GetString(plain));
         }
     }
 }
