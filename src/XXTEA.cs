@@ -14,13 +14,13 @@ namespace XXTEA
             uint z = v[n-1], y = v[0], DELTA = 0x9e3779b9, sum = (6 + 52 / n) * DELTA;
             uint e = 0;
 
-            for (uint q = (uint)(6 + 52 / n), p; q > 0; --q, sum -= DELTA)
+            for (uint q = 6 + 52 / n, p; q > 0; --q, sum -= DELTA)
             {
                 e = ( sum >> 2) & 3;
                 for (p = n-1; p > 0; --p)
                 {
                     z = v[p - 1];
-                    y = v[p - 0] -= ((z >> 5 ^ y << 2) + (y >> 3 ^ z << 4) ^ (sum ^ y) + (k[(p & 3) ^ e] ^ z));
+                    y = v[p] -= ((z >> 5 ^ y << 2) + (y >> 3 ^ z << 4) ^ (sum ^ y) + (k[(p & 3) ^ e] ^ z));
                 }
                 z = v[n - 1];
                 y = v[0] -= ((z >> 5 ^ y << 2) + (y >> 3 ^ z << 4) ^ (sum ^ y) + (k[(p & 3) ^ e] ^ z));
